@@ -97,7 +97,7 @@ namespace QuickDisasterRecovery
         /// </summary>
         private const string WINLOGON_ENABLE = @"Software\Microsoft\Windows NT\CurrentVersion\WinLogon"" /v Shell /t REG_SZ /d ""Explorer.exe"" /f";
         private const string WINLOGON_KEY    = @"Software\Microsoft\Windows NT\CurrentVersion\WinLogon";
-        private const string WINLOGON_VALUE = @"""Explorer.exe""";
+        private const string WINLOGON_VALUE = @"Shell";
 
         private void btnFixWinLogon_Click(object sender, EventArgs e)
         {

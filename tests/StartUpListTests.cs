@@ -1,5 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -10,6 +13,7 @@ namespace QuickDisasterRecovery.Tests
     {
         private const string RUN = @"Software\Microsoft\Windows\CurrentVersion\Run";
         private const string RUN_WOW = @"Software\Wow6432Node\Microsoft\Windows\CurrentVersion\Run";
+        private const string REGEDIT = @"Software\Microsoft\Windows\CurrentVersion\Applets\Regedit";
 
         [Fact]
         public void List_ShowsStringValuesOfTheThreeRunKeys()
@@ -53,6 +57,51 @@ namespace QuickDisasterRecovery.Tests
                     File.Delete(strFile);
                 }
             }
+        }
+
+        /// <summary>explorer.exe and regedit.exe are the stand-ins in stubs/, which log to STANDIN_LOG.</summary>
+        [Fact]
+        public void FileMenu_OpensFolderAndRegistryLocation_AndCloses()
+        {
+            string strLog = Path.GetTempFileName();
+            Environment.SetEnvironmentVariable("STANDIN_LOG", strLog);
+            using (RegistryKey hkcuRun = Registry.CurrentUser.CreateSubKey(RUN))
+            using (RegistryKey regedit = Registry.CurrentUser.CreateSubKey(REGEDIT))
+            {
+                hkcuRun.SetValue("qdrTestTool", @"""C:\Program Files\Tool\tool.exe"" /min");
+                try
+                {
+                    StartUpList form = new StartUpList();
+                    form.Show();
+                    DataGridView dgv = Reflect.Field<DataGridView>(form, "dgvStartupItems");
+                    dgv.CurrentCell = dgv.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "qdrTestTool").Cells[0];
+
+                    Reflect.Field<ToolStripMenuItem>(form, "tsmOpenFolder").PerformClick();
+                    Assert.Equal(new[] { @"explorer.exe C:\Program Files\Tool" }, WaitForLog(strLog, 1));
+
+                    Reflect.Field<ToolStripMenuItem>(form, "tsmiOpenRegFolder").PerformClick();
+                    Assert.Equal(@"HKEY_CURRENT_USER\" + RUN, regedit.GetValue("LastKey"));
+                    Assert.Equal("regedit.exe ", WaitForLog(strLog, 2)[1]);
+
+                    Reflect.Field<ToolStripMenuItem>(form, "tsmCloseWindow").PerformClick();
+                    Assert.True(form.IsDisposed);
+                }
+                finally
+                {
+                    hkcuRun.DeleteValue("qdrTestTool");
+                    regedit.DeleteValue("LastKey", false);
+                    Environment.SetEnvironmentVariable("STANDIN_LOG", null);
+                    File.Delete(strLog);
+                }
+            }
+        }
+
+        private static string[] WaitForLog(string p_strLog, int p_iLines)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (File.ReadAllLines(p_strLog).Length < p_iLines && watch.Elapsed.TotalSeconds < 15)
+                Thread.Sleep(100);
+            return File.ReadAllLines(p_strLog);
         }
     }
 }
