@@ -211,8 +211,8 @@ namespace QuickDisasterRecovery
 
         private void btnTaskMgrRplc_Click(object sender, EventArgs e)
         {
-            TaskMgrReplacment taskManager = new TaskMgrReplacment();
-            taskManager.ShowDialog(this);
+            using (TaskMgrReplacment taskManager = new TaskMgrReplacment())
+                taskManager.ShowDialog(this);
         }
 
         private void btnDeleteTemp_Click(object sender, EventArgs e)
@@ -329,8 +329,8 @@ namespace QuickDisasterRecovery
 
         private void btnStartupList_Click(object sender, EventArgs e)
         {
-            StartUpList startupList = new StartUpList();
-            startupList.ShowDialog();
+            using (StartUpList startupList = new StartUpList())
+                startupList.ShowDialog();
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace QuickDisasterRecovery
 
       GetItems(Registry.CurrentUser, RUN_FOLDER_32_BIT);
       GetItems(Registry.LocalMachine, RUN_FOLDER_32_BIT);
-      GetItems(Registry.CurrentUser, RUN_FOLDER_64_BIT);
+      GetItems(Registry.LocalMachine, RUN_FOLDER_64_BIT);
 
       dgvStartupItems.DataSource = m_dtStartupItems;
 
@@ -125,10 +125,12 @@ namespace QuickDisasterRecovery
           strValue = dgvStartupItems.Rows[selectedRowIndex].Cells[FLD_VALUE].Value.ToString();
           if (strValue != string.Empty)
           {
-            // Everything before the last backslash is kept. A quoted value keeps its opening
-            // quote, so "C:\P\a.exe" becomes "C:\P and a closing quote is added. A value with no
-            // backslash throws here and lands in the catch.
-            string strFolder = strValue.Substring(0, strValue.LastIndexOf('\\'));
+            // Everything before the last backslash is kept; in a quoted value, the last one before
+            // the closing quote, so arguments are left out. A quoted value keeps its opening
+            // quote, so "C:\P\a.exe" /l C:\x\y becomes "C:\P and a closing quote is added. A value
+            // with no backslash throws here and lands in the catch.
+            int iPathEnd = strValue.StartsWith("\"") ? strValue.IndexOf('"', 1) : -1;
+            string strFolder = strValue.Substring(0, strValue.LastIndexOf('\\', iPathEnd > 0 ? iPathEnd : strValue.Length - 1));
 
             if (strFolder.StartsWith("\""))
               strFolder += "\"";
@@ -156,21 +158,24 @@ namespace QuickDisasterRecovery
           int selectedRowIndex = dgvStartupItems.SelectedCells[0].RowIndex;
           strValue = dgvStartupItems.Rows[selectedRowIndex].Cells[FLD_REG_LOCATION].Value.ToString();
           // Write access is needed for SetValue. If this key does not exist, nothing happens.
-          RegistryKey regCurrentUserKey = Registry.CurrentUser.OpenSubKey(REG_CU_LAST_KEY_VISITED_FOLDER, RegistryKeyPermissionCheck.ReadWriteSubTree);
-          if (regCurrentUserKey != null)
+          using (RegistryKey regCurrentUserKey = Registry.CurrentUser.OpenSubKey(REG_CU_LAST_KEY_VISITED_FOLDER, RegistryKeyPermissionCheck.ReadWriteSubTree))
           {
-            // Regedit opens at LastKey when it starts, so a running instance is killed first. Only
-            // the first one found is killed.
-            Process[] processes = Process.GetProcessesByName("regedit");
-
-            if (processes.Length > 0)
+            if (regCurrentUserKey != null)
             {
-              MessageBox.Show("Regedit is already open. he will be closed and reopened immidiately");
-              processes[0].Kill();
-            }
+              // Regedit opens at LastKey when it starts, so a running instance is killed first, and
+              // waited for. Only the first one found is killed.
+              Process[] processes = Process.GetProcessesByName("regedit");
 
-            regCurrentUserKey.SetValue(REG_CU_LAST_KEY_VISITED_KEY, strValue, RegistryValueKind.String);
-            Process.Start("regedit.exe");
+              if (processes.Length > 0)
+              {
+                MessageBox.Show("Regedit is already open. he will be closed and reopened immidiately");
+                processes[0].Kill();
+                processes[0].WaitForExit();
+              }
+
+              regCurrentUserKey.SetValue(REG_CU_LAST_KEY_VISITED_KEY, strValue, RegistryValueKind.String);
+              Process.Start("regedit.exe");
+            }
           }
         }
       }

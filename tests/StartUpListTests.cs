@@ -22,12 +22,12 @@ namespace QuickDisasterRecovery.Tests
             File.WriteAllBytes(strFile, new byte[3 * 1024]);
             using (RegistryKey hkcuRun = Registry.CurrentUser.CreateSubKey(RUN))
             using (RegistryKey hklmRun = Registry.LocalMachine.CreateSubKey(RUN))
-            using (RegistryKey hkcuWow = Registry.CurrentUser.CreateSubKey(RUN_WOW))
+            using (RegistryKey hklmWow = Registry.LocalMachine.CreateSubKey(RUN_WOW))
             {
                 hkcuRun.SetValue("qdrTestUser", "\"" + strFile + "\" /min");
                 hkcuRun.SetValue("qdrTestDword", 1, RegistryValueKind.DWord);
                 hklmRun.SetValue("qdrTestMachine", "machine.exe");
-                hkcuWow.SetValue("qdrTestWow", "wow.exe");
+                hklmWow.SetValue("qdrTestWow", "wow.exe");
                 try
                 {
                     using (StartUpList form = new StartUpList())
@@ -43,7 +43,7 @@ namespace QuickDisasterRecovery.Tests
                         Assert.Equal(@"HKEY_LOCAL_MACHINE\" + RUN, machine.Cells["Reg Location"].Value);
                         Assert.Equal(string.Empty, machine.Cells["FileSize"].FormattedValue);
                         DataGridViewRow wow = rows.Single(r => (string)r.Cells["Name"].Value == "qdrTestWow");
-                        Assert.Equal(@"HKEY_CURRENT_USER\" + RUN_WOW, wow.Cells["Reg Location"].Value);
+                        Assert.Equal(@"HKEY_LOCAL_MACHINE\" + RUN_WOW, wow.Cells["Reg Location"].Value);
                         Assert.DoesNotContain(rows, r => (string)r.Cells["Name"].Value == "qdrTestDword");
                         Assert.Equal("Total items : " + rows.Length, Reflect.Field<ToolStripStatusLabel>(form, "tssStatus").Text);
                     }
@@ -53,7 +53,7 @@ namespace QuickDisasterRecovery.Tests
                     hkcuRun.DeleteValue("qdrTestUser");
                     hkcuRun.DeleteValue("qdrTestDword");
                     hklmRun.DeleteValue("qdrTestMachine");
-                    hkcuWow.DeleteValue("qdrTestWow");
+                    hklmWow.DeleteValue("qdrTestWow");
                     File.Delete(strFile);
                 }
             }
@@ -69,6 +69,8 @@ namespace QuickDisasterRecovery.Tests
             using (RegistryKey regedit = Registry.CurrentUser.CreateSubKey(REGEDIT))
             {
                 hkcuRun.SetValue("qdrTestTool", @"""C:\Program Files\Tool\tool.exe"" /min");
+                regedit.DeleteValue("LastKey", false);
+                regedit.Flush();
                 try
                 {
                     StartUpList form = new StartUpList();
@@ -80,8 +82,12 @@ namespace QuickDisasterRecovery.Tests
                     Assert.Equal(new[] { @"explorer.exe C:\Program Files\Tool" }, WaitForLog(strLog, 1));
 
                     Reflect.Field<ToolStripMenuItem>(form, "tsmiOpenRegFolder").PerformClick();
-                    Assert.Equal(@"HKEY_CURRENT_USER\" + RUN, regedit.GetValue("LastKey"));
                     Assert.Equal("regedit.exe ", WaitForLog(strLog, 2)[1]);
+                    // Closing the key drops Mono's cache of it; the value reaches the disk some seconds later.
+                    Stopwatch watch = Stopwatch.StartNew();
+                    while (Registry.GetValue(@"HKEY_CURRENT_USER\" + REGEDIT, "LastKey", null) == null && watch.Elapsed.TotalSeconds < 15)
+                        Thread.Sleep(100);
+                    Assert.Equal(@"HKEY_CURRENT_USER\" + RUN, Registry.GetValue(@"HKEY_CURRENT_USER\" + REGEDIT, "LastKey", null));
 
                     Reflect.Field<ToolStripMenuItem>(form, "tsmCloseWindow").PerformClick();
                     Assert.True(form.IsDisposed);
