@@ -83,10 +83,8 @@ namespace QuickDisasterRecovery.Tests
 
                     Reflect.Field<ToolStripMenuItem>(form, "tsmiOpenRegFolder").PerformClick();
                     Assert.Equal("regedit.exe ", WaitForLog(strLog, 2)[1]);
-                    // Closing the key drops Mono's cache of it; the value reaches the disk some seconds later.
-                    Stopwatch watch = Stopwatch.StartNew();
-                    while (Registry.GetValue(@"HKEY_CURRENT_USER\" + REGEDIT, "LastKey", null) == null && watch.Elapsed.TotalSeconds < 15)
-                        Thread.Sleep(100);
+                    // Closing the key drops Mono's cache of it, and the value may reach the disk only later.
+                    WaitUntil(() => Registry.GetValue(@"HKEY_CURRENT_USER\" + REGEDIT, "LastKey", null) != null);
                     Assert.Equal(@"HKEY_CURRENT_USER\" + RUN, Registry.GetValue(@"HKEY_CURRENT_USER\" + REGEDIT, "LastKey", null));
 
                     Reflect.Field<ToolStripMenuItem>(form, "tsmCloseWindow").PerformClick();
@@ -104,10 +102,15 @@ namespace QuickDisasterRecovery.Tests
 
         private static string[] WaitForLog(string p_strLog, int p_iLines)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (File.ReadAllLines(p_strLog).Length < p_iLines && watch.Elapsed.TotalSeconds < 15)
-                Thread.Sleep(100);
+            WaitUntil(() => File.ReadAllLines(p_strLog).Length >= p_iLines);
             return File.ReadAllLines(p_strLog);
+        }
+
+        private static void WaitUntil(Func<bool> p_done)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!p_done() && watch.Elapsed.TotalSeconds < 15)
+                Thread.Sleep(100);
         }
     }
 }
