@@ -348,7 +348,7 @@ namespace QuickDisasterRecovery
                 if (chkEnableWindowsUpdate.Checked)
                 {
                     serviceWAU = new ServiceController("wuauserv");
-                    ServiceHelper.ChangeStartMode(serviceWAU, System.ServiceProcess.ServiceStartMode.Automatic);
+                    ServiceHelper.ChangeStartMode(serviceWAU, ServiceStartMode.Automatic);
                     ServiceHelper.StartService("wuauserv", 1500);
                 }
                 else
@@ -357,7 +357,7 @@ namespace QuickDisasterRecovery
                     // running instance does not stay up after the switch.
                     ServiceHelper.StopService("wuauserv", 1500);
                     serviceWAU = new ServiceController("wuauserv");
-                    ServiceHelper.ChangeStartMode(serviceWAU, System.ServiceProcess.ServiceStartMode.Disabled);
+                    ServiceHelper.ChangeStartMode(serviceWAU, ServiceStartMode.Disabled);
                 }
             }
             catch (Exception ex)
